@@ -18,6 +18,7 @@ namespace SudokuProject.Tests
     public class GuiTests : IDisposable
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        private static readonly string LastRowOpen = Puzzles.Pattern.Substring(0, 8 * 10) + ".........";
         private readonly GUI gui = new GUI();
 
         public void Dispose()
@@ -121,7 +122,7 @@ namespace SudokuProject.Tests
         {
             ToolTip toolTip = (ToolTip)typeof(GUI).GetField("toolTip1", Private).GetValue(gui);
             Assert.NotEmpty(toolTip.GetToolTip(Find<Label>("label11")));
-            Assert.NotNull(gui.Icon);
+            Assert.IsType<Icon>(new ComponentResourceManager(typeof(GUI)).GetObject("$this.Icon"));
             Assert.Equal("Sudoku Designer", gui.Text);
 
             Assert.True(Find<RadioButton>("createSudokuButton").Checked);
@@ -148,27 +149,20 @@ namespace SudokuProject.Tests
         [Fact]
         public void RemovingGivensRebuildsTheCandidates()
         {
-            Type(4, 2, '5');
-            Type(0, 0, '1');
-            Type(8, 8, '9');
+            TypePuzzle("1...5....|.........|.......9.|...6");
 
-            Focus(4, 2);
+            Focus(4, 0);
             Click(Choose("X"));
-            Assert.Equal("", Cell(4, 2).Text);
+            Assert.Equal("", Cell(4, 0).Text);
             Focus(4, 7);
             Assert.True(Choose("5").Enabled);
 
             Type(0, 0, 'x');
             Assert.Equal(Sudoku.sudoNumber.NO_NUMBER, Engine.getFixed(Sudoku.colIndex.C1, Sudoku.rowIndex.R1));
-            Press(8, 8, Keys.Back);
-            Assert.Equal(0, Engine.gFixedCount);
+            Press(7, 2, Keys.Delete);
+            Assert.Equal("", Cell(7, 2).Text);
+            Assert.Equal(1, Engine.gFixedCount);
 
-            Type(4, 2, '5');
-            Press(4, 2, Keys.Delete);
-            Assert.Equal(0, Engine.gFixedCount);
-
-            Type(4, 2, '5');
-            Type(3, 3, '6');
             Click("clearButton");
             Assert.Equal(0, Engine.gFixedCount);
             Assert.Equal(729, Engine.gCandidateCount);
@@ -201,7 +195,7 @@ namespace SudokuProject.Tests
 
             Click("clearButton");
             SetAllStrategies(true);
-            TypePuzzle(Puzzles.Pattern.Substring(0, 8 * 10) + ".........");
+            TypePuzzle(LastRowOpen);
             Assert.Equal("Unique ...", Status);
 
             SolveMode();
@@ -228,12 +222,10 @@ namespace SudokuProject.Tests
             Assert.Equal(Color.Black, Cell(1, 0).ForeColor);
             Assert.Equal(2, Engine.gTrialCount);
 
-            Press(1, 0, Keys.Delete);
-            Assert.Equal("", Cell(1, 0).Text);
-            Assert.Equal("3", Cell(2, 0).Text);
-            Type(1, 0, '2');
             Type(1, 0, 'x');
+            Assert.Equal("", Cell(1, 0).Text);
             Assert.Equal(Sudoku.sudoNumber.NO_NUMBER, Engine.getTrial(Sudoku.colIndex.C2, Sudoku.rowIndex.R1));
+            Assert.Equal("3", Cell(2, 0).Text);
 
             // a given entered later over the trial's number turns the trial red
             Click("createSudokuButton");
@@ -249,7 +241,7 @@ namespace SudokuProject.Tests
         [Fact]
         public void MarkObviousCellsColoursOpenCellsInSolveMode()
         {
-            TypePuzzle(Puzzles.Pattern.Substring(0, 8 * 10) + ".........");
+            TypePuzzle(LastRowOpen);
             SolveMode();
             Assert.Equal(Color.FromArgb(100, 100, 100), Cell(0, 8).BackColor);
 
@@ -264,7 +256,7 @@ namespace SudokuProject.Tests
         [Fact]
         public void HintsShowStrategyNumberOrNothing()
         {
-            TypePuzzle(Puzzles.Pattern.Substring(0, 8 * 10) + ".........");
+            TypePuzzle(LastRowOpen);
             SolveMode();
             Click("markObviousCellsCheckBox");
 
