@@ -1856,6 +1856,7 @@ namespace SudokuProject
             graphics.FillRectangle(boxBrush, 0, firstLine + 1, boxSize, boxSize);
             graphics.FillRectangle(boxBrush, secondLine + 1, firstLine + 1, boxSize, boxSize);
             graphics.FillRectangle(boxBrush, firstLine + 1, secondLine + 1, boxSize, boxSize);
+            boxBrush.Dispose();
 
             boxBrush = new SolidBrush(Color.LemonChiffon);
             graphics.FillRectangle(boxBrush, 0, 0, boxSize, boxSize);
@@ -1863,6 +1864,8 @@ namespace SudokuProject
             graphics.FillRectangle(boxBrush, firstLine + 1, firstLine + 1, boxSize, boxSize);
             graphics.FillRectangle(boxBrush, 0, secondLine + 1, boxSize, boxSize);
             graphics.FillRectangle(boxBrush, secondLine + 1, secondLine + 1, boxSize, boxSize);
+            boxBrush.Dispose();
+            graphics.Dispose();
         }
 
 
@@ -2337,7 +2340,7 @@ namespace SudokuProject
                 // means that number is not a candidate in the current cell.
                 if (sudoku.getNumber((Sudoku.colIndex)currentSudokuCol,
                                      (Sudoku.rowIndex)currentSudokuRow, 
-                                     (Sudoku.sudoNumber)i) == 0)
+                                     (Sudoku.sudoNumber)(i + 1)) == 0)
                 {
                     chooseButton[i].Enabled = false;
                     chooseButton[i].BackColor = greyLevel[0];

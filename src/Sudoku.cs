@@ -525,8 +525,9 @@ namespace SudokuProject {
         }
 
         /// <summary>
-        /// Rebuilds the grid from scratch. Fixed numbers and trials are applied in one
-        /// column-by-column scan, after the removed cell's trial is cleared.
+        /// Rebuilds the grid from scratch, after the removed cell's trial is cleared. All fixed
+        /// numbers are applied before the trials, as in renewAllFixed and renewAllTrial, so a
+        /// given keeps precedence over a conflicting trial. The cube is then counted again.
         /// </summary>
         private void unsetTrial( sudoNumber[,,] cube, colIndex col, rowIndex row ) {
            
@@ -538,13 +539,19 @@ namespace SudokuProject {
                     sudoNumber n;
                     if ( ( n = cube[ (int)c, (int)r, (int)zIndex.FIXED ] ) != sudoNumber.NO_NUMBER ) {
                         this.setFixed( cube, c, r, n );
-                    } else {
-                        if ( ( n = cube[ (int)c, (int)r, (int)zIndex.TRIAL ] ) != sudoNumber.NO_NUMBER ) {
-                            this.setTrial( cube, c, r, n );
-                        }
                     }
                 }
             }
+            for ( colIndex c = colIndex.C1; c <= colIndex.C9; c++ ) {
+                for ( rowIndex r = rowIndex.R1; r <= rowIndex.R9; r++ ) {
+                    sudoNumber n;
+                    if ( cube[ (int)c, (int)r, (int)zIndex.FIXED ] == sudoNumber.NO_NUMBER &&
+                         ( n = cube[ (int)c, (int)r, (int)zIndex.TRIAL ] ) != sudoNumber.NO_NUMBER ) {
+                        this.setTrial( cube, c, r, n );
+                    }
+                }
+            }
+            this.countCandidates( cube, hint.NONE );
         }
 
         public void unsetTrial( colIndex col, rowIndex row ) {
@@ -592,8 +599,8 @@ namespace SudokuProject {
         }
 
         public sudoNumber getNumber( colIndex col, rowIndex row, sudoNumber number ) {
-            // The number's integer value is used directly as the layer index.
-            return this.mainCube[ (int)col, (int)row, (int)number ];
+            // The number sits in layer number - 1, as in setSingle.
+            return this.mainCube[ (int)col, (int)row, (int)number - 1 ];
         }
 
         // ------------------------------------------------------------------

@@ -41,7 +41,7 @@ namespace SudokuProject.Tests
 
         private static bool IsCandidate(Sudoku sudoku, int col, int row, int number)
         {
-            return sudoku.getNumber((colIndex)col, (rowIndex)row, (sudoNumber)(number - 1)) != sudoNumber.NO_NUMBER;
+            return sudoku.getNumber((colIndex)col, (rowIndex)row, (sudoNumber)number) != sudoNumber.NO_NUMBER;
         }
 
         [Theory]
@@ -88,6 +88,7 @@ namespace SudokuProject.Tests
         public void GivensAndTrialsOverExcludedNumbersAreInvalid()
         {
             Sudoku sudoku = Load("1........");
+            Assert.Equal(sudoNumber.NO_NUMBER, sudoku.getNumber(colIndex.C9, rowIndex.R1, sudoNumber.N1));
 
             Assert.False(sudoku.setFixed(colIndex.C9, rowIndex.R1, sudoNumber.N1));
             Assert.False(sudoku.isFixedValid(colIndex.C9, rowIndex.R1));
@@ -114,6 +115,7 @@ namespace SudokuProject.Tests
 
             sudoku.renewAllTrial();
             sudoku.unsetTrial(colIndex.C9, rowIndex.R9);
+            Assert.Equal(9 * 81, sudoku.gCandidateCount);
             Assert.True(IsCandidate(sudoku, 8, 0, 9));
             Assert.Equal(sudoNumber.NO_NUMBER, sudoku.getTrial(colIndex.C9, rowIndex.R9));
         }
