@@ -662,13 +662,13 @@ namespace SudokuProject {
              */
 
             int found = 0;
-            colIndex c, res;
-            rowIndex r, resr;
-            colIndex colde;
-            rowIndex rowde;
+            colIndex c, offsetCol;
+            rowIndex r, offsetRow;
+            colIndex boxCol;
+            rowIndex boxRow;
             int n;
             int num;
-            int addr = 0, resc = 0;
+            int addr = 0, addrCol = 0;
 
             this.cube2temp( cube );
 
@@ -729,26 +729,26 @@ namespace SudokuProject {
             *  scan all boxes:
             */
 
-            for ( colde = colIndex.C1; colde < colIndex.C9; colde += 3 ) {
-                for ( rowde = rowIndex.R1; rowde < rowIndex.R9; rowde += 3 ) {
+            for ( boxCol = colIndex.C1; boxCol < colIndex.C9; boxCol += 3 ) {
+                for ( boxRow = rowIndex.R1; boxRow < rowIndex.R9; boxRow += 3 ) {
                     for ( n = (int)zIndex.N1; n <= (int)zIndex.N9; n++ ) {
                         num = 0;
-                        for ( res = colIndex.C1; res <= colIndex.C3; res++ ) {
-                            for ( resr = rowIndex.R1; resr <= rowIndex.R3; resr++ ) {
-                                if ( cube[ (int)colde + (int)res, (int)rowde + (int)resr, n ] != sudoNumber.NO_NUMBER ) {
-                                    resc = (int)colde + (int)res;
-                                    addr = (int)rowde + (int)resr;
+                        for ( offsetCol = colIndex.C1; offsetCol <= colIndex.C3; offsetCol++ ) {
+                            for ( offsetRow = rowIndex.R1; offsetRow <= rowIndex.R3; offsetRow++ ) {
+                                if ( cube[ (int)boxCol + (int)offsetCol, (int)boxRow + (int)offsetRow, n ] != sudoNumber.NO_NUMBER ) {
+                                    addrCol = (int)boxCol + (int)offsetCol;
+                                    addr = (int)boxRow + (int)offsetRow;
                                     num++;
                                 }
                             }
                         }
                         if ( num == 1 ) {
-                            this.setSingle( this.tempCube, (colIndex)resc, (rowIndex)addr, (sudoNumber)( n + 1 ) );
+                            this.setSingle( this.tempCube, (colIndex)addrCol, (rowIndex)addr, (sudoNumber)( n + 1 ) );
                             found++;
 
-                            if ( cube[ resc, addr, ( int )zIndex.HINT  ] == sudoNumber.NO_NUMBER &&
-                                 cube[ resc, addr, ( int )zIndex.FIXED ] == sudoNumber.NO_NUMBER ) {
-                                cube[ resc, addr, (int)zIndex.HINT ] = sudoNumber.N6;    // HSin box hint
+                            if ( cube[ addrCol, addr, ( int )zIndex.HINT  ] == sudoNumber.NO_NUMBER &&
+                                 cube[ addrCol, addr, ( int )zIndex.FIXED ] == sudoNumber.NO_NUMBER ) {
+                                cube[ addrCol, addr, (int)zIndex.HINT ] = sudoNumber.N6;    // HSin box hint
                             }
                         }
                     }
@@ -772,7 +772,7 @@ namespace SudokuProject {
              */
 
             int points = 0;
-            int deltarow, deltacol, res, searchrow;
+            int deltarow, deltacol, boxcol, searchrow;
             int n, searchcol, delcol, delrow;
             int count;
             int[] cCount = new int[ 3 ];
@@ -788,11 +788,11 @@ namespace SudokuProject {
                             rCount[ i ] = 0;
                         }
                         count = 0;
-                        for ( res = 0; res < 3; res++ ) {
+                        for ( boxcol = 0; boxcol < 3; boxcol++ ) {
                             for ( searchrow = 0; searchrow < 3; searchrow++ ) {
-                                if ( cube[ deltacol + res, deltarow + searchrow, n ] != sudoNumber.NO_NUMBER ) {
+                                if ( cube[ deltacol + boxcol, deltarow + searchrow, n ] != sudoNumber.NO_NUMBER ) {
                                     count++;
-                                    cCount[ res ]++;            // count in this column
+                                    cCount[ boxcol ]++;            // count in this column
                                     rCount[ searchrow ]++;      // count in this row
                                 }
                             }
@@ -946,23 +946,23 @@ namespace SudokuProject {
             colIndex maxcol = colIndex.C9;
             rowIndex  maxrow = rowIndex.R9;
             int likes = 0;
-            int colde, zond, res;
+            int cell1, cell2, number;
 
-            int[] v = new int[ 9 ];       // contains flags if sudoNumber in col res is unique
+            int[] v = new int[ 9 ];       // flags the numbers in the union of the compared cells
             int likeCounter;
 
-            for ( colde = 0; colde < (int)maxcol; colde++ ) {
-                for ( zond = colde + 1; zond <= (int)maxcol; zond++ ) {   // compare each number
-                    for ( res = 0; res <= (int)maxrow; res++ ) {
-                        v[ res ] = 0;
+            for ( cell1 = 0; cell1 < (int)maxcol; cell1++ ) {
+                for ( cell2 = cell1 + 1; cell2 <= (int)maxcol; cell2++ ) {   // compare each number
+                    for ( number = 0; number <= (int)maxrow; number++ ) {
+                        v[ number ] = 0;
                     }
                     likeCounter = 0;
-                    for ( res = 0; res <= (int)maxrow; res++ ) {
+                    for ( number = 0; number <= (int)maxrow; number++ ) {
                         // This is the union of the two cells' candidates. likeCounter is its size,
                         // and v marks which numbers are in it.
-                        if ( this.workArray[ colde, res ] != sudoNumber.NO_NUMBER ||
-                             this.workArray[ zond,  res ] != sudoNumber.NO_NUMBER ) {
-                            v[ res ] = 1;
+                        if ( this.workArray[ cell1, number ] != sudoNumber.NO_NUMBER ||
+                             this.workArray[ cell2, number ] != sudoNumber.NO_NUMBER ) {
+                            v[ number ] = 1;
                             likeCounter++;
                         }
                     }
@@ -970,11 +970,11 @@ namespace SudokuProject {
                     // bivalue cell has union 2 as well.
                     if ( likeCounter == 2 ) {
                         int i2 = 0;
-                        for ( res = 0; res <= (int)maxrow; res++ ) {
-                            if ( v[ res ] == 1 ) {
+                        for ( number = 0; number <= (int)maxrow; number++ ) {
+                            if ( v[ number ] == 1 ) {
                                 for ( i = 0; i <= (int)maxcol; i++ ) {
-                                    if ( i != colde && i != zond && this.workArray[ i, res ] != sudoNumber.NO_NUMBER ) {
-                                        this.workArray[ i, res ] = sudoNumber.NO_NUMBER;
+                                    if ( i != cell1 && i != cell2 && this.workArray[ i, number ] != sudoNumber.NO_NUMBER ) {
+                                        this.workArray[ i, number ] = sudoNumber.NO_NUMBER;
                                         i2++;     // count
                                     }
                                 }
@@ -1032,53 +1032,52 @@ namespace SudokuProject {
         }
 
         /// <summary>
-        /// The indices are the other way round from naked pairs. colde and zond are numbers, res is
-        /// a cell. If two numbers can go in exactly two cells, those cells lose every other
+        /// The indices are the other way round from naked pairs. number1 and number2 are numbers,
+        /// cell is a cell. If two numbers can go in exactly two cells, those cells lose every other
         /// candidate.
         /// </summary>
         private int scan4HiddenPairs() {
-            int i = 0;
             colIndex maxcol = colIndex.C9;
             rowIndex maxrow = rowIndex.R9;
-            int begar = 0;
-            int cell;      // compare-var for colums
-            int colde, zond, res;
+            int found = 0;
+            int number1, number2, number;      // compare-vars for columns
+            int cell;
             int[] v = new int[ 9 ];
             int remain;
 
-            for ( colde = 0; colde < (int)maxcol; colde++ ) {
-                for ( zond = colde + 1; zond <= (int)maxcol; zond++ ) {   // compare each number
-                    for ( res = 0; res <= (int)maxrow; res++ ) {
-                        v[ res ] = 0;
+            for ( number1 = 0; number1 < (int)maxcol; number1++ ) {
+                for ( number2 = number1 + 1; number2 <= (int)maxcol; number2++ ) {   // compare each number
+                    for ( cell = 0; cell <= (int)maxrow; cell++ ) {
+                        v[ cell ] = 0;
                     }
                     remain = 0;
-                    for ( res = 0; res <= (int)maxrow; res++ ) {
-                        if ( this.workArray[ res, colde ] != sudoNumber.NO_NUMBER ||
-                             this.workArray[ res, zond  ] != sudoNumber.NO_NUMBER ) {
-                            v[ res ] = 1;
+                    for ( cell = 0; cell <= (int)maxrow; cell++ ) {
+                        if ( this.workArray[ cell, number1 ] != sudoNumber.NO_NUMBER ||
+                             this.workArray[ cell, number2 ] != sudoNumber.NO_NUMBER ) {
+                            v[ cell ] = 1;
                             remain++;
                         }
                     }
                     if ( remain == 2 ) {
                         int pair = 0;
-                        for ( res = 0; res <= (int)maxrow; res++ ) {
-                            if ( v[ res ] == 1 ) {
-                                for ( cell = 0; cell <= (int)maxcol; cell++ ) {
-                                    if ( cell != colde && cell != zond && this.workArray[ res, cell ] != sudoNumber.NO_NUMBER ) {
-                                        this.workArray[ res, cell ] = sudoNumber.NO_NUMBER;
+                        for ( cell = 0; cell <= (int)maxrow; cell++ ) {
+                            if ( v[ cell ] == 1 ) {
+                                for ( number = 0; number <= (int)maxcol; number++ ) {
+                                    if ( number != number1 && number != number2 && this.workArray[ cell, number ] != sudoNumber.NO_NUMBER ) {
+                                        this.workArray[ cell, number ] = sudoNumber.NO_NUMBER;
                                         pair++;
                                     }
                                 }
                             }
                         }
                         if ( pair != 0 ) {
-                            begar++;
+                            found++;
                         }
                     }
                 }
             }
 
-            return begar;
+            return found;
         }
 
         private int hiddenPair( sudoNumber[,,] cube ) {
@@ -1116,8 +1115,8 @@ namespace SudokuProject {
         }
 
         /// <summary>
-        /// The naked pair test widened to three cells. With maxcol = C8 (7), colde &lt; 7, cell
-        /// &lt; 8 and zond &lt; 9 cover every set of three of the nine positions, and res still
+        /// The naked pair test widened to three cells. With maxcol = C8 (7), cell1 &lt; 7, cell2
+        /// &lt; 8 and cell3 &lt; 9 cover every set of three of the nine positions, and number still
         /// runs from 0 to 8.
         /// </summary>
         private int scan4NakedTriples() {
@@ -1130,23 +1129,23 @@ namespace SudokuProject {
             colIndex maxcol = colIndex.C8;
             rowIndex maxrow = rowIndex.R8;
             int triple = 0;
-            int colde, cell, zond, res;
+            int cell1, cell2, cell3, number;
 
-            int[] v = new int[ 9 ];       // contains flags if sudoNumber in col res is unique
+            int[] v = new int[ 9 ];       // flags the numbers in the union of the compared cells
             int sameNumber;
 
-            for ( colde = 0; colde < (int)maxcol; colde++ ) {
-                for ( cell = colde + 1; cell < (int)maxcol + 1; cell++ ) {   // compare each number
-                    for ( zond = cell + 1; zond < (int)maxcol + 2; zond++ ) {   // compare each number
-                        for ( res = 0; res <= (int)maxrow + 1; res++ ) {
-                            v[ res ] = 0;
+            for ( cell1 = 0; cell1 < (int)maxcol; cell1++ ) {
+                for ( cell2 = cell1 + 1; cell2 < (int)maxcol + 1; cell2++ ) {   // compare each number
+                    for ( cell3 = cell2 + 1; cell3 < (int)maxcol + 2; cell3++ ) {   // compare each number
+                        for ( number = 0; number <= (int)maxrow + 1; number++ ) {
+                            v[ number ] = 0;
                         }
                         sameNumber = 0;
-                        for ( res = 0; res <= (int)maxrow + 1; res++ ) {
-                            if ( this.workArray[ colde, res ] != sudoNumber.NO_NUMBER ||
-                                 this.workArray[ cell,  res ] != sudoNumber.NO_NUMBER ||
-                                 this.workArray[ zond,  res ] != sudoNumber.NO_NUMBER ) {
-                                v[ res ] = 1;
+                        for ( number = 0; number <= (int)maxrow + 1; number++ ) {
+                            if ( this.workArray[ cell1, number ] != sudoNumber.NO_NUMBER ||
+                                 this.workArray[ cell2, number ] != sudoNumber.NO_NUMBER ||
+                                 this.workArray[ cell3, number ] != sudoNumber.NO_NUMBER ) {
+                                v[ number ] = 1;
                                 sameNumber++;
                             }
                         }
@@ -1154,12 +1153,12 @@ namespace SudokuProject {
                         // those numbers for the whole house.
                         if ( sameNumber == 3 ) {
                             int i2 = 0;
-                            for ( res = 0; res <= (int)maxrow + 1; res++ ) {
-                                if ( v[ res ] == 1 ) {
+                            for ( number = 0; number <= (int)maxrow + 1; number++ ) {
+                                if ( v[ number ] == 1 ) {
                                     for ( i = 0; i <= (int)maxcol + 1; i++ ) {
-                                        if ( i != colde && i != cell && i != zond && 
-                                                this.workArray[ i, res ] != sudoNumber.NO_NUMBER ) {
-                                            this.workArray[ i, res ] = sudoNumber.NO_NUMBER;
+                                        if ( i != cell1 && i != cell2 && i != cell3 && 
+                                                this.workArray[ i, number ] != sudoNumber.NO_NUMBER ) {
+                                            this.workArray[ i, number ] = sudoNumber.NO_NUMBER;
                                             i2++;     // count
                                         }
                                     }
@@ -1223,48 +1222,48 @@ namespace SudokuProject {
             int i = 0;
             colIndex maxcol = colIndex.C8;
             rowIndex maxrow = rowIndex.R8;
-            int begar = 0;
-            int cell;      // compare-var for colums
-            int colde, zond, res;
+            int found = 0;
+            int number1, number2, number3;      // compare-vars for columns
+            int cell;
             int[] v = new int[ 9 ];
             int remain;
 
-            for ( colde = 0; colde < (int)maxcol; colde++ ) {                   // compare each number
-                for ( cell = colde + 1; cell < (int)maxcol + 1; cell++ ) {
-                    for ( zond = cell + 1; zond < (int)maxcol + 2; zond++ ) {
-                        for ( res = 0; res <= (int)maxrow + 1; res++ ) {
-                            v[ res ] = 0;
+            for ( number1 = 0; number1 < (int)maxcol; number1++ ) {                   // compare each number
+                for ( number2 = number1 + 1; number2 < (int)maxcol + 1; number2++ ) {
+                    for ( number3 = number2 + 1; number3 < (int)maxcol + 2; number3++ ) {
+                        for ( cell = 0; cell <= (int)maxrow + 1; cell++ ) {
+                            v[ cell ] = 0;
                         }
                         remain = 0;
-                        for ( res = 0; res <= (int)maxrow + 1; res++ ) {
-                            if ( this.workArray[ res, colde ] != sudoNumber.NO_NUMBER ||
-                                 this.workArray[ res, cell  ] != sudoNumber.NO_NUMBER ||
-                                 this.workArray[ res, zond  ] != sudoNumber.NO_NUMBER ) {
-                                v[ res ] = 1;
+                        for ( cell = 0; cell <= (int)maxrow + 1; cell++ ) {
+                            if ( this.workArray[ cell, number1 ] != sudoNumber.NO_NUMBER ||
+                                 this.workArray[ cell, number2 ] != sudoNumber.NO_NUMBER ||
+                                 this.workArray[ cell, number3 ] != sudoNumber.NO_NUMBER ) {
+                                v[ cell ] = 1;
                                 remain++;
                             }
                         }
                         if ( remain == 3 ) {
                             int triple = 0;
-                            for ( res = 0; res <= (int)maxrow + 1; res++ ) {
-                                if ( v[ res ] == 1 ) {
+                            for ( cell = 0; cell <= (int)maxrow + 1; cell++ ) {
+                                if ( v[ cell ] == 1 ) {
                                     for ( i = 0; i <= (int)maxcol + 1; i++ ) {
-                                        if ( i != colde && i != cell && i != zond && this.workArray[ res, i ] != sudoNumber.NO_NUMBER ) {
-                                            this.workArray[ res, i ] = sudoNumber.NO_NUMBER;
+                                        if ( i != number1 && i != number2 && i != number3 && this.workArray[ cell, i ] != sudoNumber.NO_NUMBER ) {
+                                            this.workArray[ cell, i ] = sudoNumber.NO_NUMBER;
                                             triple++;
                                         }
                                     }
                                 }
                             }
                             if ( triple > 0 ) {
-                                begar++;
+                                found++;
                             }
                         }
                     }
                 }
             }
 
-            return begar;
+            return found;
         }
 
         private int hiddenTriple( sudoNumber[,,] cube ) {
@@ -1302,8 +1301,8 @@ namespace SudokuProject {
         }
 
         /// <summary>
-        /// The naked pair test widened to four cells. maxcol = C7 (6) gives colde &lt; 6, cell &lt;
-        /// 7, zond &lt; 8 and cella &lt; 9.
+        /// The naked pair test widened to four cells. maxcol = C7 (6) gives cell1 &lt; 6, cell2 &lt;
+        /// 7, cell3 &lt; 8 and cell4 &lt; 9.
         /// </summary>
         private int scan4NakedQuads() {
             /*
@@ -1315,26 +1314,26 @@ namespace SudokuProject {
             colIndex maxcol = colIndex.C7;
             rowIndex maxrow = rowIndex.R7;
             int quad = 0;
-            int cell, cella;		// compare-var for colums
-            int colde, zond, res;
+            int cell1, cell2, cell3, cell4;		// compare-vars for columns
+            int number;
 
             int[] v = new int[ 9 ];
             int sameNumber;
 
-            for ( colde = 0; colde < (int)maxcol; colde++ ) {
-                for ( cell = colde + 1; cell < (int)maxcol + 1; cell++ ) {
-                    for ( zond = cell + 1; zond < (int)maxcol + 2; zond++ ) {
-                        for ( cella = zond + 1; cella < (int)maxcol + 3; cella++ ) {
-                            for ( res = 0; res <= (int)maxrow + 2; res++ ) {
-                                v[ res ] = 0;
+            for ( cell1 = 0; cell1 < (int)maxcol; cell1++ ) {
+                for ( cell2 = cell1 + 1; cell2 < (int)maxcol + 1; cell2++ ) {
+                    for ( cell3 = cell2 + 1; cell3 < (int)maxcol + 2; cell3++ ) {
+                        for ( cell4 = cell3 + 1; cell4 < (int)maxcol + 3; cell4++ ) {
+                            for ( number = 0; number <= (int)maxrow + 2; number++ ) {
+                                v[ number ] = 0;
                             }
                             sameNumber = 0;
-                            for ( res = 0; res <= (int)maxrow + 2; res++ ) {
-                                if ( this.workArray[ colde, res ] != sudoNumber.NO_NUMBER ||
-                                     this.workArray[ cell,  res ] != sudoNumber.NO_NUMBER ||
-                                     this.workArray[ zond,  res ] != sudoNumber.NO_NUMBER ||
-                                     this.workArray[ cella, res ] != sudoNumber.NO_NUMBER ) {
-                                    v[ res ] = 1;       // this sudoNumber is unique at this position
+                            for ( number = 0; number <= (int)maxrow + 2; number++ ) {
+                                if ( this.workArray[ cell1, number ] != sudoNumber.NO_NUMBER ||
+                                     this.workArray[ cell2, number ] != sudoNumber.NO_NUMBER ||
+                                     this.workArray[ cell3, number ] != sudoNumber.NO_NUMBER ||
+                                     this.workArray[ cell4, number ] != sudoNumber.NO_NUMBER ) {
+                                    v[ number ] = 1;       // this sudoNumber is unique at this position
                                     sameNumber++;
                                 }
                             }
@@ -1342,11 +1341,11 @@ namespace SudokuProject {
                             // removed from the other five cells.
                             if ( sameNumber == 4 ) {
                                 int i2 = 0;
-                                for ( res = 0; res <= (int)maxrow + 2; res++ ) {
-                                    if ( v[ res ] == 1 ) {
+                                for ( number = 0; number <= (int)maxrow + 2; number++ ) {
+                                    if ( v[ number ] == 1 ) {
                                         for ( i = 0; i <= (int)maxcol + 2; i++ ) {
-                                            if ( i != colde && i != cell && i != zond && i != cella && this.workArray[ i, res ] != sudoNumber.NO_NUMBER ) {
-                                                this.workArray[ i, res ] = sudoNumber.NO_NUMBER;
+                                            if ( i != cell1 && i != cell2 && i != cell3 && i != cell4 && this.workArray[ i, number ] != sudoNumber.NO_NUMBER ) {
+                                                this.workArray[ i, number ] = sudoNumber.NO_NUMBER;
                                                 i2++;
                                             }
                                         }
@@ -1410,43 +1409,43 @@ namespace SudokuProject {
             int i;
             colIndex maxcol = colIndex.C7;
             rowIndex maxrow = rowIndex.R7;
-            int begar = 0;
-            int cell, cella;		// compare-var for colums
-            int colde, zond, res;
+            int found = 0;
+            int number1, number2, number3, number4;		// compare-vars for columns
+            int cell;
             int[] v = new int[ 9 ];
             int remain;
 
-            for ( colde = 0; colde < (int)maxcol; colde++ ) {           // compare each number
-                for ( cell = colde+1; cell < (int)maxcol + 1; cell++ ) {
-                    for ( zond = cell + 1; zond < (int)maxcol + 2; zond++ ) {
-                        for ( cella = zond + 1; cella < (int)maxcol + 3; cella++ ) {
-                            for ( res = 0; res <= (int)maxrow + 2; res++ ) {
-                                v[ res ] = 0;
+            for ( number1 = 0; number1 < (int)maxcol; number1++ ) {           // compare each number
+                for ( number2 = number1+1; number2 < (int)maxcol + 1; number2++ ) {
+                    for ( number3 = number2 + 1; number3 < (int)maxcol + 2; number3++ ) {
+                        for ( number4 = number3 + 1; number4 < (int)maxcol + 3; number4++ ) {
+                            for ( cell = 0; cell <= (int)maxrow + 2; cell++ ) {
+                                v[ cell ] = 0;
                             }
                             remain = 0;
-                            for ( res = 0; res <= (int)maxrow + 2; res++ ) {
-                                if ( this.workArray[ res, colde ] != sudoNumber.NO_NUMBER ||
-                                     this.workArray[ res, cell  ] != sudoNumber.NO_NUMBER ||
-                                     this.workArray[ res, zond  ] != sudoNumber.NO_NUMBER ||
-                                     this.workArray[ res, cella ] != sudoNumber.NO_NUMBER ) {
-                                    v[ res ] = 1;       // this sudoNumber is unique at this position
+                            for ( cell = 0; cell <= (int)maxrow + 2; cell++ ) {
+                                if ( this.workArray[ cell, number1 ] != sudoNumber.NO_NUMBER ||
+                                     this.workArray[ cell, number2 ] != sudoNumber.NO_NUMBER ||
+                                     this.workArray[ cell, number3 ] != sudoNumber.NO_NUMBER ||
+                                     this.workArray[ cell, number4 ] != sudoNumber.NO_NUMBER ) {
+                                    v[ cell ] = 1;       // this sudoNumber is unique at this position
                                     remain++;
                                 }
                             }
                             if ( remain == 4 ) {
                                 int quad = 0;
-                                for ( res = 0; res <= (int)maxrow + 2; res++ ) {
-                                    if ( v[ res ] == 1 ) {
+                                for ( cell = 0; cell <= (int)maxrow + 2; cell++ ) {
+                                    if ( v[ cell ] == 1 ) {
                                         for ( i = 0; i <= (int)maxcol + 2; i++ ) {
-                                            if ( i != colde && i != cell && i != zond && i != cella && this.workArray[ res, i ] != sudoNumber.NO_NUMBER ) {
-                                                this.workArray[ res, i ] = sudoNumber.NO_NUMBER;
+                                            if ( i != number1 && i != number2 && i != number3 && i != number4 && this.workArray[ cell, i ] != sudoNumber.NO_NUMBER ) {
+                                                this.workArray[ cell, i ] = sudoNumber.NO_NUMBER;
                                                 quad++;
                                             }
                                         }
                                     }
                                 }
                                 if ( quad > 0 ) {
-                                    begar++;
+                                    found++;
                                 }
                             }
                         }
@@ -1454,7 +1453,7 @@ namespace SudokuProject {
                 }
             }
 
-            return begar;
+            return found;
         }
 
         private int hiddenQuad( sudoNumber[,,] cube ) {
@@ -1547,18 +1546,18 @@ namespace SudokuProject {
             int i;
             rowIndex maxrow = rowIndex.R9;
             int num, kicks = 0;
-            int colde, zond, res;
+            int line1, line2, crossLine;
             int[] v = new int[ 9 ];
 
-            for ( colde = 0; colde < (int)maxrow; colde++ ) {
-                for ( zond = colde + 1; zond <= (int)maxrow; zond++ ) {
-                    for ( res = 0; res <= (int)maxrow; res++ ) {
-                        v[ res ] = 0;
+            for ( line1 = 0; line1 < (int)maxrow; line1++ ) {
+                for ( line2 = line1 + 1; line2 <= (int)maxrow; line2++ ) {
+                    for ( crossLine = 0; crossLine <= (int)maxrow; crossLine++ ) {
+                        v[ crossLine ] = 0;
                     }
                     num = 0;
-                    for ( res = 0; res <= (int)maxrow; res++ ) {
-                        if ( this.workArray[ colde, res ] != sudoNumber.NO_NUMBER || this.workArray[ zond, res ] != sudoNumber.NO_NUMBER ) {
-                            v[ res ] = 1;
+                    for ( crossLine = 0; crossLine <= (int)maxrow; crossLine++ ) {
+                        if ( this.workArray[ line1, crossLine ] != sudoNumber.NO_NUMBER || this.workArray[ line2, crossLine ] != sudoNumber.NO_NUMBER ) {
+                            v[ crossLine ] = 1;
                             num++;
                         }
                     }
@@ -1566,11 +1565,11 @@ namespace SudokuProject {
                     // claim as a hidden single.
                     if ( num == 2 ) {
                         int kicks2 = 0;
-                        for ( res = 0; res <= (int)maxrow; res++ ) {
-                            if ( v[ res ] == 1 ) {
+                        for ( crossLine = 0; crossLine <= (int)maxrow; crossLine++ ) {
+                            if ( v[ crossLine ] == 1 ) {
                                 for ( i = 0; i <= (int)maxrow; i++ ) {
-                                    if ( i != colde && i != zond && this.workArray[ i, res ] != sudoNumber.NO_NUMBER ) {
-                                        this.workArray[ i, res ] = sudoNumber.NO_NUMBER;
+                                    if ( i != line1 && i != line2 && this.workArray[ i, crossLine ] != sudoNumber.NO_NUMBER ) {
+                                        this.workArray[ i, crossLine ] = sudoNumber.NO_NUMBER;
                                         kicks2++;
                                     }
                                 }
@@ -1633,33 +1632,33 @@ namespace SudokuProject {
             int i;
             rowIndex maxrow = rowIndex.R8;
             int swords = 0;
-            int colde, cell, zond, res;
+            int line1, line2, line3, crossLine;
 
             int[] v = new int[ 9 ];
             int triple;
 
-            for ( colde = 0; colde < (int)maxrow; colde++ ) {                   // compare each number
-                for ( cell = colde + 1; cell < (int)maxrow + 1; cell++ ) {
-                    for ( zond = cell + 1; zond < (int)maxrow + 2; zond++ ) {
-                        for ( res = 0; res <= (int)maxrow + 1; res++ ) {
-                            v[ res ] = 0;
+            for ( line1 = 0; line1 < (int)maxrow; line1++ ) {                   // compare each number
+                for ( line2 = line1 + 1; line2 < (int)maxrow + 1; line2++ ) {
+                    for ( line3 = line2 + 1; line3 < (int)maxrow + 2; line3++ ) {
+                        for ( crossLine = 0; crossLine <= (int)maxrow + 1; crossLine++ ) {
+                            v[ crossLine ] = 0;
                         }
                         triple = 0;
-                        for ( res = 0; res <= (int)maxrow + 1; res++ ) {
-                            if ( this.workArray[ colde, res ] != sudoNumber.NO_NUMBER ||
-                                 this.workArray[ cell,  res ] != sudoNumber.NO_NUMBER ||
-                                 this.workArray[ zond,  res ] != sudoNumber.NO_NUMBER ) {
-                                v[ res ] = 1;       // this sudoNumber is unique at this position
+                        for ( crossLine = 0; crossLine <= (int)maxrow + 1; crossLine++ ) {
+                            if ( this.workArray[ line1, crossLine ] != sudoNumber.NO_NUMBER ||
+                                 this.workArray[ line2, crossLine ] != sudoNumber.NO_NUMBER ||
+                                 this.workArray[ line3, crossLine ] != sudoNumber.NO_NUMBER ) {
+                                v[ crossLine ] = 1;       // this sudoNumber is unique at this position
                                 triple++;
                             }
                         }
                         if ( triple == 3 ) {
                             int swords2 = 0;
-                            for ( res = 0; res <= (int)maxrow + 1; res++ ) {
-                                if ( v[ res ] == 1 ) {
+                            for ( crossLine = 0; crossLine <= (int)maxrow + 1; crossLine++ ) {
+                                if ( v[ crossLine ] == 1 ) {
                                     for ( i = 0; i <= (int)maxrow + 1; i++ ) {
-                                        if ( i != colde && i != cell && i != zond && this.workArray[ i, res ] != sudoNumber.NO_NUMBER ) {
-                                            this.workArray[ i, res ] = sudoNumber.NO_NUMBER;
+                                        if ( i != line1 && i != line2 && i != line3 && this.workArray[ i, crossLine ] != sudoNumber.NO_NUMBER ) {
+                                            this.workArray[ i, crossLine ] = sudoNumber.NO_NUMBER;
                                             swords2++;
                                         }
                                     }
@@ -1715,36 +1714,36 @@ namespace SudokuProject {
             rowIndex maxrow = rowIndex.R7;
             int jelly = 0;
             int likeCounter;
-            int colde, cell, zond, wing, res;
+            int line1, line2, line3, line4, crossLine;
 
             int[] v = new int[ 9 ];
 
-            for ( colde = 0; colde < (int)maxrow; colde++ ) {                   // compare each number
-                for ( cell = colde + 1; cell < (int)maxrow + 1; cell++ ) {
-                    for ( zond = cell + 1; zond < (int)maxrow + 2; zond++ ) {
-                        for ( wing = zond + 1; wing <= (int)maxrow + 2; wing++ ) {
-                            for ( res = 0; res <= (int)maxrow + 2; res++ ) {
-                                v[ res ] = 0;
+            for ( line1 = 0; line1 < (int)maxrow; line1++ ) {                   // compare each number
+                for ( line2 = line1 + 1; line2 < (int)maxrow + 1; line2++ ) {
+                    for ( line3 = line2 + 1; line3 < (int)maxrow + 2; line3++ ) {
+                        for ( line4 = line3 + 1; line4 <= (int)maxrow + 2; line4++ ) {
+                            for ( crossLine = 0; crossLine <= (int)maxrow + 2; crossLine++ ) {
+                                v[ crossLine ] = 0;
                             }
 
                             likeCounter = 0;
-                            for ( res = 0; res <= (int)maxrow + 2; res++ ) {
-                                if ( this.workArray[ colde, res ] != sudoNumber.NO_NUMBER ||
-                                        this.workArray[ cell,  res ] != sudoNumber.NO_NUMBER ||
-                                        this.workArray[ zond,  res ] != sudoNumber.NO_NUMBER ||
-                                        this.workArray[ wing,  res ] != sudoNumber.NO_NUMBER ) {
-                                    v[ res ] = 1;       // this sudoNumber is unique at this position
+                            for ( crossLine = 0; crossLine <= (int)maxrow + 2; crossLine++ ) {
+                                if ( this.workArray[ line1, crossLine ] != sudoNumber.NO_NUMBER ||
+                                        this.workArray[ line2, crossLine ] != sudoNumber.NO_NUMBER ||
+                                        this.workArray[ line3, crossLine ] != sudoNumber.NO_NUMBER ||
+                                        this.workArray[ line4, crossLine ] != sudoNumber.NO_NUMBER ) {
+                                    v[ crossLine ] = 1;       // this sudoNumber is unique at this position
                                     likeCounter++;
                                 }
                             }
                             if ( likeCounter == 4 ) {
                                 int i2 = 0;
-                                for ( res = 0; res <= (int)maxrow + 2; res++ ) {
-                                    if ( v[ res ] == 1 ) {
+                                for ( crossLine = 0; crossLine <= (int)maxrow + 2; crossLine++ ) {
+                                    if ( v[ crossLine ] == 1 ) {
                                         for ( i = 0; i <= (int)maxrow + 2; i++ ) {
-                                            if ( i != colde && i != cell && i != zond && i != wing &&
-                                                    this.workArray[ i, res ] != sudoNumber.NO_NUMBER ) {
-                                                this.workArray[ i, res ] = sudoNumber.NO_NUMBER;
+                                            if ( i != line1 && i != line2 && i != line3 && i != line4 &&
+                                                    this.workArray[ i, crossLine ] != sudoNumber.NO_NUMBER ) {
+                                                this.workArray[ i, crossLine ] = sudoNumber.NO_NUMBER;
                                                 i2++;
                                             }
                                         }
