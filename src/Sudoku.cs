@@ -11,7 +11,7 @@ namespace SudokuProject {
         /// The working puzzle that the public methods read and change. It has 14 layers
         /// (zIndex.LAST), so it carries both the candidates and the per-cell data.
         /// </summary>
-        private sudoNumber[,,] mainCube = new sudoNumber[ 9, 9, 14 ];
+        private sudoNumber[,,] mainCube = new sudoNumber[ 9, 9, (int)zIndex.LAST ];
         /// <summary>
         /// Holds only the 9 candidate layers. Each strategy writes its eliminations here, so every
         /// test in one pass reads the unchanged cube.
@@ -21,12 +21,12 @@ namespace SudokuProject {
         /// A copy of mainCube with all strategies applied. The backtracking methods test candidates
         /// against this copy.
         /// </summary>
-        private sudoNumber[,,] preparedCube = new sudoNumber[ 9, 9,14 ];
+        private sudoNumber[,,] preparedCube = new sudoNumber[ 9, 9, (int)zIndex.LAST ];
         /// <summary>
         /// A scratch copy of preparedCube. doBacktracking refills it for each candidate it tests,
         /// so the trials never touch preparedCube.
         /// </summary>
-        private sudoNumber[,,] workCube = new sudoNumber[ 9, 9, 14 ];
+        private sudoNumber[,,] workCube = new sudoNumber[ 9, 9, (int)zIndex.LAST ];
         /// <summary>
         /// A 9x9 view of one house or one number. The meaning of both indices depends on which
         /// copy…2WorkArray method filled it.
@@ -390,11 +390,11 @@ namespace SudokuProject {
             }
 
             // clear in the column
-            for ( rowIndex r = 0; (int)r <= (int)rowIndex.R9; r++ ) {
+            for ( rowIndex r = rowIndex.R1; r <= rowIndex.R9; r++ ) {
                 cube[ (int)col, (int)r, index ] = sudoNumber.NO_NUMBER;
             }
             // clear in the row
-            for ( colIndex c = 0; (int)c <= (int)colIndex.C9; c++ ) {
+            for ( colIndex c = colIndex.C1; c <= colIndex.C9; c++ ) {
                 cube[ (int)c, (int)row, index ] = sudoNumber.NO_NUMBER;
             }
 
@@ -805,7 +805,6 @@ namespace SudokuProject {
                                 if ( cCount[ i ] == count ) {
                                     int i2 = 0;
                                     delcol = deltacol + i;
-                                    searchcol = 0;
                                     for ( searchcol = 0; searchcol < 9; searchcol += 3 ) {
                                         // searchcol walks the row bands 0, 3, 6, skipping the band
                                         // that is compared with deltarow, and clears delcol there.
@@ -828,7 +827,6 @@ namespace SudokuProject {
                                 if ( rCount[ i ] == count ) {
                                     int i2 = 0;
                                     delrow = deltarow + i;
-                                    searchrow = 0;
                                     for ( searchrow = 0; searchrow < 9; searchrow += 3 ) {
                                         // As above, but for row i. searchrow walks the column
                                         // bands and skips the band compared with deltacol.
@@ -2044,7 +2042,7 @@ namespace SudokuProject {
             int mincol = 0, minrow = 0;
             // A fresh array for each recursion level, so a failed branch leaves this level's cube
             // untouched.
-            sudoNumber[,,] backup = new sudoNumber[ 9, 9, 14 ];
+            sudoNumber[,,] backup = new sudoNumber[ 9, 9, (int)zIndex.LAST ];
 
             /*
              *  Step 1: Apply all known strategies
@@ -2130,7 +2128,7 @@ namespace SudokuProject {
             // backup the mainCube and calculate info with round / backtracking
             for ( int c = 0; c < 9; c++ ) {
                 for ( int r = 0; r < 9; r++ ) {
-                    for ( int z = 0; z < 14; z++ ) {
+                    for ( int z = 0; z < (int)zIndex.LAST; z++ ) {
                         this.preparedCube[ c, r, z ] = this.mainCube[ c, r, z ];
                     }
                 }
@@ -2179,7 +2177,7 @@ namespace SudokuProject {
                     if ( this.preparedCube[ (int)col, (int)row, z ] != sudoNumber.NO_NUMBER ) {
                         for ( int c = 0; c < 9; c++ ) {
                             for ( int r = 0; r < 9; r++ ) {
-                                for ( int s = 0; s < 14; s++ ) {
+                                for ( int s = 0; s < (int)zIndex.LAST; s++ ) {
                                     // workCube is refilled from preparedCube for each candidate,
                                     // because hasASolution changes the cube it is given.
                                     this.workCube[ c, r, s ] = this.preparedCube[ c, r, s ];
