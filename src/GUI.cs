@@ -30,11 +30,11 @@ namespace SudokuProject
         // create mask and solve mask to determine the
         // scan algorithm created and used by the sudoku 
         // designer and solver
-        int createMask = 4095;
+        int createMask = Sudoku.ALL_MASK;
         /// <summary>
-        /// Solve mode starts with only bit 0x0001, Naked Single.
+        /// Solve mode starts with Naked Single only.
         /// </summary>
-        int solveMask = 0x01;
+        int solveMask = Sudoku.NS_MASK;
 
         // values of "sudokuMode"
         private const bool CREATE_MODE = true;
@@ -2211,22 +2211,19 @@ namespace SudokuProject
         /// </summary>
         private void normalizeStrategy()
         {
-            // Bit order: 0x0001 Naked Single, 0x0002 Hidden Single, 0x0004 Pointing Pair, 0x0008
-            // Naked Pair, 0x0010 Hidden Pair, 0x0020 X-Wing, 0x0040 Naked Triple, 0x0080 Hidden
-            // Triple, 0x0100 Sword-Fish, 0x0200 Naked Quad, 0x0400 Hidden Quad, 0x0800 Jelly-Fish.
-            // The check box click handlers use the same bits.
-            nakedSingleCheckBox.Checked = ((currentStrategies & 0x0001) == 0) ? (false) : (true);
-            hiddenSingleCheckBox.Checked = ((currentStrategies & 0x0002) == 0) ? (false) : (true);
-            pointingPairCheckBox.Checked = ((currentStrategies & 0x0004) == 0) ? (false) : (true);
-            nakedPairCheckBox.Checked = ((currentStrategies & 0x0008) == 0) ? (false) : (true);
-            hiddenPairCheckBox.Checked = ((currentStrategies & 0x0010) == 0) ? (false) : (true);
-            xWingCheckBox.Checked = ((currentStrategies & 0X0020) == 0) ? (false) : (true);
-            nakedTripleCheckBox.Checked = ((currentStrategies & 0X0040) == 0) ? (false) : (true);
-            hiddenTripleCheckBox.Checked = ((currentStrategies & 0X0080) == 0) ? (false) : (true);
-            swordFishCheckBox.Checked = ((currentStrategies & 0x0100) == 0) ? (false) : (true);
-            nakedQuadCheckBox.Checked = ((currentStrategies & 0x0200) == 0) ? (false) : (true);
-            hiddenQuadCheckBox.Checked = ((currentStrategies & 0x0400) == 0) ? (false) : (true);
-            jellyFishCheckBox.Checked = ((currentStrategies & 0X0800) == 0) ? (false) : (true);
+            // Each check box shows its strategy's bit. The check box click handlers set the same bits.
+            nakedSingleCheckBox.Checked = ((currentStrategies & Sudoku.NS_MASK) == 0) ? (false) : (true);
+            hiddenSingleCheckBox.Checked = ((currentStrategies & Sudoku.HS_MASK) == 0) ? (false) : (true);
+            pointingPairCheckBox.Checked = ((currentStrategies & Sudoku.PP_MASK) == 0) ? (false) : (true);
+            nakedPairCheckBox.Checked = ((currentStrategies & Sudoku.NP_MASK) == 0) ? (false) : (true);
+            hiddenPairCheckBox.Checked = ((currentStrategies & Sudoku.HP_MASK) == 0) ? (false) : (true);
+            xWingCheckBox.Checked = ((currentStrategies & Sudoku.XW_MASK) == 0) ? (false) : (true);
+            nakedTripleCheckBox.Checked = ((currentStrategies & Sudoku.NT_MASK) == 0) ? (false) : (true);
+            hiddenTripleCheckBox.Checked = ((currentStrategies & Sudoku.HT_MASK) == 0) ? (false) : (true);
+            swordFishCheckBox.Checked = ((currentStrategies & Sudoku.SF_MASK) == 0) ? (false) : (true);
+            nakedQuadCheckBox.Checked = ((currentStrategies & Sudoku.NQ_MASK) == 0) ? (false) : (true);
+            hiddenQuadCheckBox.Checked = ((currentStrategies & Sudoku.HQ_MASK) == 0) ? (false) : (true);
+            jellyFishCheckBox.Checked = ((currentStrategies & Sudoku.JF_MASK) == 0) ? (false) : (true);
 
             // normalize the enabled status of the backtracking button:
             // if state is not solvable by basic algorithms:
@@ -2924,11 +2921,11 @@ namespace SudokuProject
             {
                 if (nakedSingleCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0001;
+                    createMask = createMask | Sudoku.NS_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0001;
+                    createMask = createMask & ~Sudoku.NS_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -2936,11 +2933,11 @@ namespace SudokuProject
             {
                 if (nakedSingleCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0001;
+                    solveMask = solveMask | Sudoku.NS_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0001;
+                    solveMask = solveMask & ~Sudoku.NS_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -2953,11 +2950,11 @@ namespace SudokuProject
             {
                 if (hiddenSingleCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0002;
+                    createMask = createMask | Sudoku.HS_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0002;
+                    createMask = createMask & ~Sudoku.HS_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -2965,11 +2962,11 @@ namespace SudokuProject
             {
                 if (hiddenSingleCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0002;
+                    solveMask = solveMask | Sudoku.HS_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0002;
+                    solveMask = solveMask & ~Sudoku.HS_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -2982,11 +2979,11 @@ namespace SudokuProject
             {
                 if (pointingPairCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0004;
+                    createMask = createMask | Sudoku.PP_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0004;
+                    createMask = createMask & ~Sudoku.PP_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -2994,11 +2991,11 @@ namespace SudokuProject
             {
                 if (pointingPairCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0004;
+                    solveMask = solveMask | Sudoku.PP_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0004;
+                    solveMask = solveMask & ~Sudoku.PP_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -3012,11 +3009,11 @@ namespace SudokuProject
             {
                 if (nakedPairCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0008;
+                    createMask = createMask | Sudoku.NP_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0008;
+                    createMask = createMask & ~Sudoku.NP_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -3024,11 +3021,11 @@ namespace SudokuProject
             {
                 if (nakedPairCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0008;
+                    solveMask = solveMask | Sudoku.NP_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0008;
+                    solveMask = solveMask & ~Sudoku.NP_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -3041,11 +3038,11 @@ namespace SudokuProject
             {
                 if (hiddenPairCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0010;
+                    createMask = createMask | Sudoku.HP_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0010;
+                    createMask = createMask & ~Sudoku.HP_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -3053,11 +3050,11 @@ namespace SudokuProject
             {
                 if (hiddenPairCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0010;
+                    solveMask = solveMask | Sudoku.HP_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0010;
+                    solveMask = solveMask & ~Sudoku.HP_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -3070,11 +3067,11 @@ namespace SudokuProject
             {
                 if (xWingCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0020;
+                    createMask = createMask | Sudoku.XW_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0020;
+                    createMask = createMask & ~Sudoku.XW_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -3082,11 +3079,11 @@ namespace SudokuProject
             {
                 if (xWingCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0020;
+                    solveMask = solveMask | Sudoku.XW_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0020;
+                    solveMask = solveMask & ~Sudoku.XW_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -3099,11 +3096,11 @@ namespace SudokuProject
             {
                 if (nakedTripleCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0040;
+                    createMask = createMask | Sudoku.NT_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0040;
+                    createMask = createMask & ~Sudoku.NT_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -3111,11 +3108,11 @@ namespace SudokuProject
             {
                 if (nakedTripleCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0040;
+                    solveMask = solveMask | Sudoku.NT_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0040;
+                    solveMask = solveMask & ~Sudoku.NT_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -3128,11 +3125,11 @@ namespace SudokuProject
             {
                 if (hiddenTripleCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0080;
+                    createMask = createMask | Sudoku.HT_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0080;
+                    createMask = createMask & ~Sudoku.HT_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -3140,11 +3137,11 @@ namespace SudokuProject
             {
                 if (hiddenTripleCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0080;
+                    solveMask = solveMask | Sudoku.HT_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0080;
+                    solveMask = solveMask & ~Sudoku.HT_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -3157,11 +3154,11 @@ namespace SudokuProject
             {
                 if (swordFishCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0100;
+                    createMask = createMask | Sudoku.SF_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0100;
+                    createMask = createMask & ~Sudoku.SF_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -3169,11 +3166,11 @@ namespace SudokuProject
             {
                 if (swordFishCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0100;
+                    solveMask = solveMask | Sudoku.SF_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0100;
+                    solveMask = solveMask & ~Sudoku.SF_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -3186,11 +3183,11 @@ namespace SudokuProject
             {
                 if (nakedQuadCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0200;
+                    createMask = createMask | Sudoku.NQ_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0200;
+                    createMask = createMask & ~Sudoku.NQ_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -3198,11 +3195,11 @@ namespace SudokuProject
             {
                 if (nakedQuadCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0200;
+                    solveMask = solveMask | Sudoku.NQ_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0200;
+                    solveMask = solveMask & ~Sudoku.NQ_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -3215,11 +3212,11 @@ namespace SudokuProject
             {
                 if (hiddenQuadCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0400;
+                    createMask = createMask | Sudoku.HQ_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0400;
+                    createMask = createMask & ~Sudoku.HQ_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -3227,11 +3224,11 @@ namespace SudokuProject
             {
                 if (hiddenQuadCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0400;
+                    solveMask = solveMask | Sudoku.HQ_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0400;
+                    solveMask = solveMask & ~Sudoku.HQ_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -3244,11 +3241,11 @@ namespace SudokuProject
             {
                 if (jellyFishCheckBox.Checked)
                 {
-                    createMask = createMask | 0x0800;
+                    createMask = createMask | Sudoku.JF_MASK;
                 }
                 else
                 {
-                    createMask = createMask & ~0x0800;
+                    createMask = createMask & ~Sudoku.JF_MASK;
                 }
                 currentStrategies = createMask;
             }
@@ -3256,11 +3253,11 @@ namespace SudokuProject
             {
                 if (jellyFishCheckBox.Checked)
                 {
-                    solveMask = solveMask | 0x0800;
+                    solveMask = solveMask | Sudoku.JF_MASK;
                 }
                 else
                 {
-                    solveMask = solveMask & ~0x0800;
+                    solveMask = solveMask & ~Sudoku.JF_MASK;
                 }
                 currentStrategies = solveMask;
             }
@@ -3448,7 +3445,7 @@ namespace SudokuProject
             showSolveHints = true;
             // Each sample resets solve mode to Naked Single only, so the user can switch on the
             // strategy being demonstrated and compare the two results.
-            solveMask = 0x0001;
+            solveMask = Sudoku.NS_MASK;
             radioButtonShowStrategy.Checked = true;
             changeToSolveMode();    // widely reequips all solve params
             sudokuButton[0, 0].Focus();
@@ -3472,7 +3469,7 @@ namespace SudokuProject
 
             // activate all possiblities
             showSolveHints = true;
-            solveMask = 0x0001;
+            solveMask = Sudoku.NS_MASK;
             changeToSolveMode();                // widely reequips all solve params
             sudokuButton[3, 1].Focus();         // in box 2 
 
@@ -3494,7 +3491,7 @@ namespace SudokuProject
            
             // activate all possiblities
             showSolveHints = true;
-            solveMask = 0x0001;
+            solveMask = Sudoku.NS_MASK;
             changeToSolveMode();                // widely reequips all solve params
             sudokuButton[1, 0].Focus();         // in box 2 
 
@@ -3515,7 +3512,7 @@ namespace SudokuProject
 
             // activate all possiblities
             showSolveHints = true;
-            solveMask = 0x0001;
+            solveMask = Sudoku.NS_MASK;
             changeToSolveMode();                // widely reequips all solve params
             sudokuButton[1, 3].Focus();         // in box 2 
 
@@ -3537,7 +3534,7 @@ namespace SudokuProject
 
             // activate all possiblities
             showSolveHints = true;
-            solveMask = 0x0001;
+            solveMask = Sudoku.NS_MASK;
             changeToSolveMode();                // widely reequips all solve params
             sudokuButton[1, 0].Focus();         // in box 2 
 
@@ -3559,7 +3556,7 @@ namespace SudokuProject
 
             // activate all possiblities
             showSolveHints = true;
-            solveMask = 0x0001;
+            solveMask = Sudoku.NS_MASK;
             changeToSolveMode();                // widely reequips all solve params
             sudokuButton[1, 0].Focus();         // in box 2 
 
@@ -3587,7 +3584,7 @@ namespace SudokuProject
 
             // activate all possiblities
             showSolveHints = true;
-            solveMask = 0x0001;
+            solveMask = Sudoku.NS_MASK;
             changeToSolveMode();                // widely reequips all solve params
             sudokuButton[1, 0].Focus();         // in box 2 
 
@@ -3610,7 +3607,7 @@ namespace SudokuProject
 
             // activate all possiblities
             showSolveHints = true;
-            solveMask = 0x0001;
+            solveMask = Sudoku.NS_MASK;
             changeToSolveMode();                // widely reequips all solve params
             sudokuButton[1, 0].Focus();         // in box 2 
 
@@ -3640,7 +3637,7 @@ namespace SudokuProject
 
             // activate all possiblities
             showSolveHints = true;
-            solveMask = 0x0001;
+            solveMask = Sudoku.NS_MASK;
             changeToSolveMode();                // widely reequips all solve params
             sudokuButton[5, 1].Focus();         // in box 2 
 
@@ -3698,7 +3695,7 @@ namespace SudokuProject
             showSolveHints = true;
             // The backtracking sample enables all twelve strategies, leaving backtracking as the
             // remaining step.
-            solveMask = 0x0FFF;
+            solveMask = Sudoku.ALL_MASK;
             changeToSolveMode();                // widely reequips all solve params
             sudokuButton[0, 1].Focus();         // in box 4 
 
