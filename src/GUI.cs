@@ -1967,63 +1967,62 @@ namespace SudokuProject
                             sudokuButton[col, row].ForeColor = Color.ForestGreen;
 
                             // convert hint to abbreviation
-                            string strAnHint;
-                            switch ( 
-                               (int) (sudoku.getHint((Sudoku.colIndex)col, (Sudoku.rowIndex)row)))
+                            string hintAbbreviation;
+                            switch (sudoku.getHint((Sudoku.colIndex)col, (Sudoku.rowIndex)row))
                             {
-                                case (int) Sudoku.hint.NONE:
-                                    strAnHint = "";
+                                case Sudoku.hint.NONE:
+                                    hintAbbreviation = "";
                                     break;
-                                case (int) Sudoku.hint.NS_SCAN:
-                                    strAnHint = "NS";
+                                case Sudoku.hint.NS_SCAN:
+                                    hintAbbreviation = "NS";
                                     break;
-                                case (int) Sudoku.hint.COL_SCAN:
+                                case Sudoku.hint.COL_SCAN:
                                 // Column, row and box scans are all Hidden Single variants, so
                                 // they share the abbreviation "HS".
-                                case (int) Sudoku.hint.ROW_SCAN:
-                                case (int) Sudoku.hint.BOX_SCAN:
-                                    strAnHint = "HS";                   
+                                case Sudoku.hint.ROW_SCAN:
+                                case Sudoku.hint.BOX_SCAN:
+                                    hintAbbreviation = "HS";                   
                                     break;
-                                case (int) Sudoku.hint.PP_SCAN:
-                                    strAnHint = "PP";
+                                case Sudoku.hint.PP_SCAN:
+                                    hintAbbreviation = "PP";
                                     break;
-                                case (int) Sudoku.hint.NP_SCAN:
-                                    strAnHint = "NP";
+                                case Sudoku.hint.NP_SCAN:
+                                    hintAbbreviation = "NP";
                                     break;
-                                case (int) Sudoku.hint.HP_SCAN:
-                                    strAnHint = "HP";
+                                case Sudoku.hint.HP_SCAN:
+                                    hintAbbreviation = "HP";
                                     break;
-                                case (int) Sudoku.hint.XW_SCAN:
-                                    strAnHint = "XW";
+                                case Sudoku.hint.XW_SCAN:
+                                    hintAbbreviation = "XW";
                                     break;
-                                case (int)Sudoku.hint.NT_SCAN:
-                                    strAnHint = "NT";
+                                case Sudoku.hint.NT_SCAN:
+                                    hintAbbreviation = "NT";
                                     break;
-                                case (int)Sudoku.hint.HT_SCAN:
-                                    strAnHint = "HT";
+                                case Sudoku.hint.HT_SCAN:
+                                    hintAbbreviation = "HT";
                                     break;
-                                case (int)Sudoku.hint.SF_SCAN:
-                                    strAnHint = "SF";
+                                case Sudoku.hint.SF_SCAN:
+                                    hintAbbreviation = "SF";
                                     break;
-                                case (int)Sudoku.hint.NQ_SCAN:
-                                    strAnHint = "NQ";
+                                case Sudoku.hint.NQ_SCAN:
+                                    hintAbbreviation = "NQ";
                                     break;
-                                case (int)Sudoku.hint.HQ_SCAN:
-                                    strAnHint = "HQ";
+                                case Sudoku.hint.HQ_SCAN:
+                                    hintAbbreviation = "HQ";
                                     break;
-                                case (int)Sudoku.hint.JF_SCAN:
-                                    strAnHint = "JF";
+                                case Sudoku.hint.JF_SCAN:
+                                    hintAbbreviation = "JF";
                                     break;
-                                case (int) Sudoku.hint.BT_SCAN:
-                                    strAnHint = "BT";
+                                case Sudoku.hint.BT_SCAN:
+                                    hintAbbreviation = "BT";
                                     break;
                                 default:
-                                    strAnHint = "??";
+                                    hintAbbreviation = "??";
                                     break;
                             }
 
                             // level 3
-                            sudokuButton[col, row].Text = strAnHint; 
+                            sudokuButton[col, row].Text = hintAbbreviation; 
 
                             break;
                         case HintLevel.SHOW_NUMBERS:
@@ -2546,7 +2545,6 @@ namespace SudokuProject
             }
         }
 
-        // new and different:
         // updates will be processed centralized: no repetions forced inside
         // events any more
         /// <summary>
@@ -2701,14 +2699,14 @@ namespace SudokuProject
 
         private void sudokuButtonKeyDown(object sender, KeyEventArgs e)
         {
-            int num;
-            int clear;
+            int chooseIndex;
+            int sudokuNumber;
 
             if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)
             {
-                clear = CLEAR_INDEX;
+                sudokuNumber = CLEAR_INDEX;
                 // Index 9 is the X button. Delete and Backspace follow the same rules as 'x'.
-                num = clear - 1;
+                chooseIndex = sudokuNumber - 1;
             }
             else
             {
@@ -2716,38 +2714,38 @@ namespace SudokuProject
             }
 
             // The key acts only when the X button is enabled, so the same rules as clicking apply.
-            if (chooseButton[num].Enabled)
+            if (chooseButton[chooseIndex].Enabled)
             {
-                chooseSudokuNumber(clear);
+                chooseSudokuNumber(sudokuNumber);
             }
         }
 
         private void sudokuButtonKeyPress(object sender, KeyPressEventArgs e)
         {
             char ch = e.KeyChar;
-            int num;
-            int clear;
+            int chooseIndex;
+            int sudokuNumber;
 
             if (ch >= '1' && ch <= '9')
             {
-                // num is the 0-based choose-button index used for the enabled check. clear is the
-                // number 1..9 passed on. For '5', num = 4 and clear = 5.
-                num = (ch - '1');
-                clear = num + 1;
+                // chooseIndex is the 0-based choose-button index used for the enabled check.
+                // sudokuNumber is the number 1..9 passed on. For '5', they are 4 and 5.
+                chooseIndex = (ch - '1');
+                sudokuNumber = chooseIndex + 1;
             }
             else if (ch == 'x' || ch == 'X')
             {
-                clear = CLEAR_INDEX;
-                num = clear - 1;
+                sudokuNumber = CLEAR_INDEX;
+                chooseIndex = sudokuNumber - 1;
             }
             else
             {
                 return;
             }
 
-            if (chooseButton[num].Enabled)
+            if (chooseButton[chooseIndex].Enabled)
             {
-                chooseSudokuNumber(clear);
+                chooseSudokuNumber(sudokuNumber);
             }
         }
 
@@ -2874,7 +2872,6 @@ namespace SudokuProject
 
 
 
-        // new handler
         private void showUniqueCellCheckBox_Click(object sender, EventArgs e)
         {
             showCreateHints = showUniqueCellCheckBox.Checked;
@@ -2886,7 +2883,6 @@ namespace SudokuProject
 
 
 
-        // new handler
         private void markObviousCellsCheckBox_Click(object sender, EventArgs e)
         {
 
