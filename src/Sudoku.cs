@@ -60,9 +60,7 @@ namespace SudokuProject {
         }
 
         /// <summary>
-        /// The values are stored in the HINT layer cast to sudoNumber. The order must therefore
-        /// stay stable: hiddenSingle writes N4/N5/N6 for COL_SCAN/ROW_SCAN/BOX_SCAN, and setTrial
-        /// writes N1 for YOUR_TRIAL.
+        /// The values are stored in the HINT layer cast to sudoNumber, so getHint casts them back.
         /// </summary>
         public enum hint : int {
             NONE, YOUR_TRIAL, NS_SCAN, HS_SCAN, COL_SCAN, ROW_SCAN, BOX_SCAN,
@@ -490,14 +488,14 @@ namespace SudokuProject {
         }
 
         /// <summary>
-        /// HINT is set to N1, which as a hint is YOUR_TRIAL, so the cell is shown as the user's own
-        /// entry. As in setFixed, the mark stays even when false is returned.
+        /// HINT is set to YOUR_TRIAL, so the cell is shown as the user's own entry. As in setFixed,
+        /// the mark stays even when false is returned.
         /// </summary>
         private bool setTrial( sudoNumber[,,] cube, colIndex col, rowIndex row, sudoNumber sudokuNumber ) {
             
             // mark trial field
             cube[ (int)col, (int)row, (int)zIndex.TRIAL ] = sudokuNumber;
-            cube[ (int)col, (int)row, (int)zIndex.HINT  ] = sudoNumber.N1;
+            cube[ (int)col, (int)row, (int)zIndex.HINT  ] = (sudoNumber)hint.YOUR_TRIAL;
 
             // check if = valid
             if ( cube[ (int)col, (int)row, (int)sudokuNumber - 1 ] == sudoNumber.NO_NUMBER ) {
@@ -693,7 +691,7 @@ namespace SudokuProject {
                         
                         if ( cube[ ( int )c, ( int )addr, ( int )zIndex.HINT  ] == sudoNumber.NO_NUMBER &&
                              cube[ ( int )c, ( int )addr, ( int )zIndex.FIXED ] == sudoNumber.NO_NUMBER ) {
-                             cube[ (int)c, (int)addr, (int)zIndex.HINT ] = sudoNumber.N4;   // HSin column hint
+                             cube[ (int)c, (int)addr, (int)zIndex.HINT ] = (sudoNumber)hint.COL_SCAN;
                         }
                     }
                 }
@@ -718,7 +716,7 @@ namespace SudokuProject {
                         
                         if ( cube[ addr, ( int )r, ( int )zIndex.HINT  ] == sudoNumber.NO_NUMBER &&
                              cube[ addr, ( int )r, ( int )zIndex.FIXED ] == sudoNumber.NO_NUMBER ) {
-                             cube[ addr, (int)r, (int)zIndex.HINT ] = sudoNumber.N5;    // HSin row hint
+                             cube[ addr, (int)r, (int)zIndex.HINT ] = (sudoNumber)hint.ROW_SCAN;
                         }
                     }
                 }
@@ -748,7 +746,7 @@ namespace SudokuProject {
 
                             if ( cube[ addrCol, addr, ( int )zIndex.HINT  ] == sudoNumber.NO_NUMBER &&
                                  cube[ addrCol, addr, ( int )zIndex.FIXED ] == sudoNumber.NO_NUMBER ) {
-                                cube[ addrCol, addr, (int)zIndex.HINT ] = sudoNumber.N6;    // HSin box hint
+                                cube[ addrCol, addr, (int)zIndex.HINT ] = (sudoNumber)hint.BOX_SCAN;
                             }
                         }
                     }
